@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class AchievementGrounp : ScriptableObject
+{
+    [SerializeField]
+    public AchievementData[] achievementGrounps;
+}

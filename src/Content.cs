@@ -1,0 +1,29 @@
+/*
+ * Refreshes every level button on a page after the page multiple changes, and hides buttons whose
+ * computed level is above 24.
+ */
+using UnityEngine;
+
+
+public class Content : MonoBehaviour
+{
+    public Level[] levels;
+
+    public void ChangeLevel()
+    {
+        foreach (var item in levels)
+        {
+            item.ChangeLevel();
+            if (item.GetLevel() > 24)
+            {
+                item.gameObject.SetActive(false);
+            }
+            // Shows a button again when it drops back below 24 on a page turn.
+            if(item.GetLevel()<24&&!item.gameObject.activeSelf)
+            {
+                item.gameObject.SetActive(true);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,29 @@
+/*
+ * Refreshes the nine gallery icons on one page and hides the slots whose item id is past the end
+ * of the item list.
+ */
+using UnityEngine;
+
+public class ItemContent : MonoBehaviour
+{
+    public ItemIcon[] achevementIcons;
+
+    public void ChanggeIcon()
+    {
+        foreach (var item in achevementIcons)
+        {
+            item.ChangeAchievement();
+            // Uses the unshifted id from GetItemId, so for example list length 30 hides ids 31 and
+            // above.
+            if (item.GetItemId() > Singleton<ItemManager>.Instance._itemGrounp.itemGrounp.Length)
+            {
+                item.gameObject.SetActive(false);
+            }
+            else if (!item.gameObject.activeSelf)
+            {
+                item.gameObject.SetActive(true);
+            }
+        }
+
+    }
+}

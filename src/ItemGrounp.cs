@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ItemGrounp : ScriptableObject
+{
+    [SerializeField]
+    public ItemData[] itemGrounp;
+}

@@ -1,0 +1,7 @@
+public class Plank : BaseProp
+{
+    public void Action()
+    {
+
+    }
+}

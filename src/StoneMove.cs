@@ -1,0 +1,70 @@
+using DG.Tweening;
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class StoneMove : BaseProp
+{
+
+
+    public Button rightBtn;
+    public Sprite[] sprites;
+
+    int num = 0;
+    protected override void Start()
+    {
+        base.Start();
+
+        rightBtn.onClick.AddListener(Move);
+    }
+
+    //右移动
+    public void Move()
+    {
+
+        UIGameManager.Instance.isGameStart = false;
+
+        num++;
+
+        StartCoroutine(Delety());
+
+    }
+
+    IEnumerator Delety()
+    {
+        yield return new WaitForSeconds(0.5f);
+
+        if (num == 1)
+        {
+
+            GetObj("Stone1").transform.DOMove(GetObj("StoneDown1").transform.position, 2).OnComplete(() =>
+            {
+
+                UIGameManager.Instance.isGameStart = true;
+            });
+
+        }
+
+        if (num == 2)
+        {
+
+            GetObj("Stone2").transform.DOMove(GetObj("StoneDown2").transform.position, 2).OnComplete(() =>
+            {
+
+                UIGameManager.Instance.isGameStart = true;
+            });
+        }
+
+        if (num == 3)
+        {
+
+            GetObj("Stone3").transform.DOMove(GetObj("StoneDown3").transform.position, 2).OnComplete(() =>
+            {
+
+                UIGameManager.Instance.GameOver(1, sprites[0], "失败之马尾妹墓地");
+            });
+        }
+    }
+
+
+}
