@@ -38,7 +38,7 @@ public class Snake : BaseProp
                         UIGameManager.Instance.isGameStart = true;
 
                         //树叶变成可拿取
-                        GetObj("CirrusArea").GetComponent<MergeProp>().propType = PropType.PICK;
+                        GetObj("CirrusArea").GetComponent<MergeProp>().propType = PropType.Click;
 
                         CloseObj("SnakeTurn");
 

@@ -1,0 +1,21 @@
+public enum SoundType
+{
+    playButton,
+    bgm,
+    CloseWindows,
+    GameCompelter,
+    GameOver,
+    Kan,
+    HuoChai,
+    FouTou,
+    WuNi,
+    Ya,
+    Dian,
+    MuSai,
+    XiaoLan,
+    BeiTuo,
+    Shuai,
+    WaPian,
+    Yu,
+    Feng
+}

@@ -1,0 +1,4 @@
+/*
+ * AdmobInterface is declared in namespace admob; the scripts call it without one.
+ */
+global using admob;
