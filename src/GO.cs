@@ -248,8 +248,8 @@ public class GO : BaseProp
                 yield return new WaitForSeconds(0.4f);
                 GetObj("RopeEnd2").transform.DOMoveX(GetObj("RopeEnd4").transform.position.x, 1f).SetEase(Ease.Linear).OnComplete(
                 ()=>{
-                        GetObj("Player2Jump2").GetComponent<Image>().sprite = sprites[2];
-                        GetObj("Player2Jump2").GetComponent<Image>().SetNativeSize();
+                        GetObj("PlayerJump2").GetComponent<Image>().sprite = sprites[2];
+                        GetObj("PlayerJump2").GetComponent<Image>().SetNativeSize();
                         GetObj("PlayerJump2").transform.DOMove(GetObj("PlayerJump2End2").transform.position, 1.2f).OnComplete(
                         ()=>{
                               Singleton<UIGameManager>.Instance.GameCompelete(0.5f, sprites[1]);  
