@@ -13,9 +13,9 @@ public class ItemContent : MonoBehaviour
         foreach (var item in achevementIcons)
         {
             item.ChangeAchievement();
-            // Uses the unshifted id from GetItemId, so for example list length 30 hides ids 31 and
-            // above.
-            if (item.GetItemId() > Singleton<ItemManager>.Instance._itemGrounp.itemGrounp.Length)
+            // Uses the unshifted id from GetItemId; entry 29 is skipped, so list length 30 hides
+            // ids 30 and above.
+            if (item.GetItemId() > Singleton<ItemManager>.Instance._itemGrounp.itemGrounp.Length - 1)
             {
                 item.gameObject.SetActive(false);
             }
