@@ -92,7 +92,7 @@ public class Son : BaseProp
                             CloseObj("SonDown2");
 
                             if (PlayerPrefs.HasKey("ZuoBiao"))
-                                UIGameManager.Instance.GameCompelete(1, sprites[0], "失败之瀑布掉落",
+                                UIGameManager.Instance.GameOver(1, sprites[0], "失败之瀑布掉落",
                                                 sprites[2], "坐标系（小成就）");
                             else
                                 UIGameManager.Instance.GameOver(1, sprites[0], "失败之瀑布掉落");
