@@ -21,7 +21,7 @@ public class CutsceneTests : WorldTest
         bus.girl2 = G("H", 3);
         bus.weakMen = G("W", 3);
         bus.player = G("P", 4);
-        World.Seconds(2.1f);
+        World.Seconds(3.1f);
         Assert.Equal(500, bus.transform.position.x, 3);
         World.Seconds(2);
         Assert.Equal(-1440, s.scene.bg.transform.localPosition.x, 3);

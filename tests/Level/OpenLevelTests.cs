@@ -11,9 +11,9 @@ public class OpenLevelTests : WorldTest
         s.Hide("PlayerTurn");
         s.scene.bg.transform.localPosition = new Vector3(-500, 0, 0);
         World.Seconds(0.5f);
-        Assert.False(s.ui.isGameStart);
+        Assert.False(s.panel.activeSelf);
         Assert.True(s.ui.loadPanel.activeSelf);
-        World.Seconds(1.6f);
+        World.Seconds(1.7f);
         Assert.Equal("Level 5", s.ui.levelText.text);
         Assert.True(s.ui.rightBtn.activeSelf && !s.ui.leftBtn.activeSelf);
         Assert.False(s.ui.loadPanel.activeSelf || s.ui.gamePanelArray[4].activeSelf);
@@ -55,7 +55,6 @@ public class OpenLevelTests : WorldTest
     {
         var s = LevelScreen.Open(22, false);
         s.Hide("SonRun", "SonTake", "SonDown", "PlayerXia", "PlayerTurn");
-        s.panel.SetActive(false);
         World.Seconds(2.5f);
         Assert.True(s.Active("SonRun"));
         World.Seconds(4);

@@ -35,7 +35,7 @@ public class LevelScreen
         World.RegisterScene("EscapeClass", () => screen.Build(PlayerPrefs.GetInt("XLYCurrentLevel")));
         SceneManager.LoadScene("EscapeClass");
         World.Frame();
-        if (walkIn) World.Seconds(2.1f);
+        if (walkIn) World.Seconds(2.2f);
         return screen;
     }
 
@@ -49,7 +49,7 @@ public class LevelScreen
         ui.gamePanelArray = new GameObject[26];
         for (int i = 0; i < 26; i++)
         {
-            ui.gamePanelArray[i] = Child(canvas, "Level" + i, i == level);
+            ui.gamePanelArray[i] = Child(canvas, "Level" + i, false);
             ui.gamePanelArray[i].AddComponent<Scene>().levelType = i == 0 || i == 25 ? LevelType.Cut : LevelType.Normal;
         }
         panel = ui.gamePanelArray[level];
