@@ -15,18 +15,15 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time => (float)World.time;
         public static float deltaTime => World.FrameTime;
-        public static int frameCount => World.frameCount;
     }
 
-    public enum KeyCode { None, A, B, C, D, E, Space, Escape }
+    public enum KeyCode { D }
 
     public static class Input
     {
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetMouseButtonUp(int button) => button == 0 && World.mouseUp;
-        public static bool GetMouseButtonDown(int button) => button == 0 && World.mouseDown;
         public static bool GetKeyDown(KeyCode key) => World.keyDown == key;
     }
 
@@ -38,7 +35,7 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
     }
 
-    public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, Japanese, Korean, French, German, Unknown }
+    public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, Japanese, Korean, French }
 
     public static class Application
     {
@@ -73,7 +70,6 @@ namespace UnityEngine
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteKey(string key) => values.Remove(key);
         public static void DeleteAll() => values.Clear();
-        public static void Save() { }
     }
 
     public class Sprite : Object
@@ -102,7 +98,6 @@ namespace UnityEngine
 
         public void Play() => isPlaying = true;
         public void Pause() => isPlaying = false;
-        public void Stop() => isPlaying = false;
     }
 
     public class Animator : Behaviour { }

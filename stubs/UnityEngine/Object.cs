@@ -56,15 +56,7 @@ namespace UnityEngine
             if (go != null) go.transform.root.gameObject.keptOnLoad = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null, false);
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays = false) where T : Object
-        {
-            GameObject source = original as GameObject ?? (original as Component).gameObject;
-            GameObject clone = source.Clone(parent);
-            if (original is GameObject) return clone as T;
-            return clone.components[source.components.IndexOf(original as Component)] as T;
-        }
+        public static GameObject Instantiate(GameObject original, Transform parent, bool worldPositionStays) => original.Clone(parent);
     }
 
     public sealed class GameObject : Object
@@ -80,8 +72,6 @@ namespace UnityEngine
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => inWorld && !destroyed && activeSelfValue &&
             (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, true) { }
 
@@ -103,8 +93,6 @@ namespace UnityEngine
             if (was != activeInHierarchy) World.ActivationChanged(this, !was);
         }
 
-        public bool CompareTag(string value) => tag == value;
-
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public Component AddComponent(Type type)
@@ -121,9 +109,6 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
-        public T GetComponentInChildren<T>(bool includeInactive = false) =>
-            GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var found = new List<T>();
@@ -131,8 +116,6 @@ namespace UnityEngine
                 if (includeInactive || go.activeInHierarchy) found.AddRange(go.components.OfType<T>());
             return found.ToArray();
         }
-
-        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         internal GameObject Clone(Transform parent)
         {
@@ -160,10 +143,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
-        public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
-        public bool CompareTag(string value) => gameObject.tag == value;
 
         internal virtual Component CloneFor(GameObject owner)
         {
@@ -188,8 +168,6 @@ namespace UnityEngine
                     World.SetEnabledState(mb, value);
             }
         }
-
-        public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -208,19 +186,9 @@ namespace UnityEngine
 
         public void StopCoroutine(string methodName) => World.StopCoroutines(this, c => c.methodName == methodName);
 
-        public void StopCoroutine(IEnumerator routine) => World.StopCoroutines(this, c => c.routine == routine);
-
-        public void StopCoroutine(Coroutine routine) => World.StopCoroutines(this, c => c == routine);
-
-        public void StopAllCoroutines() => World.StopCoroutines(this, c => true);
-
         public void Invoke(string methodName, float time) => World.Invoke(this, methodName, time);
 
         public void CancelInvoke(string methodName) => World.CancelInvoke(this, methodName);
-
-        public void CancelInvoke() => World.CancelInvoke(this, null);
-
-        public bool IsInvoking(string methodName) => World.IsInvoking(this, methodName);
 
         internal override Component CloneFor(GameObject owner)
         {

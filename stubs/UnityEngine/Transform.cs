@@ -3,12 +3,11 @@
  * scale and rotation. A child's world position is its parent's plus its own local one; rotation
  * and scale do not move positions.
  */
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentValue;
@@ -62,10 +61,6 @@ namespace UnityEngine
 
         public void Rotate(float xAngle, float yAngle, float zAngle) =>
             localRotation = Quaternion.Euler(localRotation.eulerAngles + new Vector3(xAngle, yAngle, zAngle));
-
-        public Transform Find(string childName) => children.Find(c => c.gameObject.name == childName);
-
-        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
         internal IEnumerable<GameObject> SelfAndDescendants()
         {

@@ -16,8 +16,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
-        public void RemoveAllListeners() => listeners.Clear();
 
         public void Invoke()
         {
@@ -46,17 +44,16 @@ namespace UnityEngine.UI
         public string text = "";
     }
 
-    /// <summary>A click reaches onClick while the button is enabled and interactable.</summary>
+    /// <summary>A click reaches onClick while the button is enabled.</summary>
     public class Button : MonoBehaviour, IPointerClickHandler
     {
         public class ButtonClickedEvent : Events.UnityEvent { }
 
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
-        public bool interactable = true;
 
         public void OnPointerClick(PointerEventData eventData)
         {
-            if (enabled && interactable) onClick.Invoke();
+            if (enabled) onClick.Invoke();
         }
     }
 }
@@ -66,16 +63,12 @@ namespace UnityEngine.EventSystems
     public class PointerEventData
     {
         public PointerEventData(object eventSystem) { }
-
-        public Vector2 position;
-        public GameObject pointerEnter;
     }
 
-    public interface IEventSystemHandler { }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerClickHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerEnterHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
 }
 
 namespace UnityEngine.SceneManagement

@@ -35,7 +35,7 @@ namespace UnityStub
         public static double time { get; private set; }
         public static int frameCount { get; private set; }
         public static string ActiveScene { get; private set; } = "";
-        internal static bool mouseUp, mouseDown;
+        internal static bool mouseUp;
         internal static KeyCode? keyDown;
 
         public static void Reset()
@@ -55,7 +55,7 @@ namespace UnityStub
             ActiveScene = "";
             time = 0;
             frameCount = 0;
-            mouseUp = mouseDown = false;
+            mouseUp = false;
             keyDown = null;
             Input.mousePosition = Vector3.zero;
             PlayerPrefs.DeleteAll();
@@ -111,7 +111,7 @@ namespace UnityStub
             }
             Tick?.Invoke();
             EndOfFrame();
-            mouseUp = mouseDown = false;
+            mouseUp = false;
             keyDown = null;
         }
 
@@ -290,10 +290,7 @@ namespace UnityStub
         internal static void Invoke(MonoBehaviour owner, string method, float delay) => invokes.Add((owner, method, time + delay));
 
         internal static void CancelInvoke(MonoBehaviour owner, string method) =>
-            invokes.RemoveAll(i => ReferenceEquals(i.owner, owner) && (method == null || i.method == method));
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method) =>
-            invokes.Any(i => ReferenceEquals(i.owner, owner) && i.method == method);
+            invokes.RemoveAll(i => ReferenceEquals(i.owner, owner) && i.method == method);
 
         // ---- messages ----
 
@@ -356,11 +353,8 @@ namespace UnityStub
 
         // ---- input and pointer ----
 
-        public static void MouseDown(Vector3 position)
-        {
-            Input.mousePosition = position;
-            mouseDown = true;
-        }
+        /// <summary>Moves the pointer, as while the button is held.</summary>
+        public static void MouseDown(Vector3 position) => Input.mousePosition = position;
 
         /// <summary>Releases the mouse button: GetMouseButtonUp(0) is true during the next frame.</summary>
         public static void MouseUp(Vector3 position)
@@ -379,7 +373,7 @@ namespace UnityStub
         static bool Send<T>(GameObject go, Action<T, PointerEventData> handle)
         {
             if (!Raycastable(go)) return false;
-            var data = new PointerEventData(null) { position = Input.mousePosition, pointerEnter = go };
+            var data = new PointerEventData(null);
             foreach (Component c in go.components.ToList())
                 if (c is T handler && !(c is Behaviour b && !b.enabled) && !c.destroyed) Run(() => handle(handler, data));
             return true;

@@ -109,4 +109,26 @@ public class OutcomeTests : WorldTest
         World.Frame();
         Assert.False(PlayerPrefs.HasKey("XLYCurrentLevel"));
     }
+
+    [Fact]
+    public void ImagesAndRaycastsDecideWhatAClickReaches()
+    {
+        var s = LevelScreen.Open(5);
+        GameObject picture = s["Picture"];
+        var group = picture.AddComponent<CanvasGroup>();
+        int clicks = 0;
+        picture.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => clicks++);
+        s.ui.CloseImage(group);
+        World.Click(picture);
+        s.ui.OpenImage(group);
+        World.Click(picture);
+        s.ui.CloseImageRaycast(picture);
+        World.Click(picture);
+        s.ui.OpenImageRaycast(picture);
+        World.Click(picture);
+        Assert.Equal(2, clicks);
+        Assert.Equal(1, group.alpha);
+        s.ui.ClosePanel(picture);
+        Assert.False(picture.activeSelf);
+    }
 }

@@ -44,6 +44,11 @@ public class StartMenuTests : WorldTest
         World.Frame();
         Assert.True(choice.activeSelf && !start.activeSelf);
         Assert.False(over.GetComponent<Button>().enabled || !mask.activeSelf);
+
+        PlayerPrefs.SetString("OpenPanel", "Other");
+        Menu();
+        World.Frame();
+        Assert.False(choice.activeSelf || start.activeSelf);
     }
 
     [Fact]
