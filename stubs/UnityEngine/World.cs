@@ -32,8 +32,8 @@ namespace UnityStub
         internal static event Action Tick;
         internal static event Action Cleared;
 
-        public static double time { get; private set; }
-        public static int frameCount { get; private set; }
+        static double time;
+        static int frameCount;
         public static string ActiveScene { get; private set; } = "";
         internal static bool mouseUp;
         internal static KeyCode? keyDown;
@@ -379,7 +379,7 @@ namespace UnityStub
             return true;
         }
 
-        public static bool Raycastable(GameObject go)
+        static bool Raycastable(GameObject go)
         {
             if (go == null || !go.activeInHierarchy) return false;
             if (go.components.OfType<UnityEngine.UI.Graphic>().Any(g => !g.raycastTarget)) return false;
