@@ -2,7 +2,8 @@
  * One slot of the ItemPack. It keeps the picked item as an Item, since the scene object is
  * destroyed, and shows its sprite on the icon. Pressing a filled slot while the game runs selects
  * it; the scene object the pointer then enters sets enterAction, and releasing runs that action
- * once, then drops the selection and puts the icon back on its slot.
+ * once, then drops the selection and puts the icon back on its slot. Taking the item away clears
+ * the icon and hides the pack once it is empty.
  */
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -36,7 +37,9 @@ public class ItemGrid : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     public void TakeAway()
     {
         item = null;
+        icon.sprite = null;
         icon.gameObject.SetActive(false);
+        Singleton<UIGameManager>.Instance.HideItemPack();
     }
 
     public GameObject GetIcon()

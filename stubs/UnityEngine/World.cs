@@ -382,7 +382,7 @@ namespace UnityStub
         static bool Raycastable(GameObject go)
         {
             if (go == null || !go.activeInHierarchy) return false;
-            if (go.components.OfType<UnityEngine.UI.Graphic>().Any(g => !g.raycastTarget)) return false;
+            if (go.components.OfType<UnityEngine.UI.Graphic>().Any(g => !g.raycastTarget || !g.enabled)) return false;
             for (Transform t = go.transform; t != null; t = t.parent)
                 if (t.gameObject.components.OfType<CanvasGroup>().Any(g => !g.blocksRaycasts)) return false;
             return true;

@@ -8,7 +8,7 @@ public class CandleTests : WorldTest
     LevelScreen s;
     Candle[] c = new Candle[4];
 
-    void PlaceFour()
+    void Open(params int[] extra)
     {
         s = LevelScreen.Open(13);
         s.Obj("CandleBoxArea");
@@ -23,30 +23,34 @@ public class CandleTests : WorldTest
             c[i].obj = stands[i];
             c[i].gameObjects = stands;
             c[i].sprites = LevelScreen.Sprites(2);
+            c[i].prop = LevelScreen.MakeProp(20107);
             s.Give(20132);
         }
-        for (int i = 0; i < 4; i++) s.Use(20132, s["Candle" + i]);
-        Assert.Equal(4, s.scene.num);
-        Assert.True(s.Active("CandleBoxArea"));
-        s.ui.HideItemPack();
+        foreach (int id in extra) s.Give(id);
+    }
+
+    void Place(int from, int to)
+    {
+        for (int i = from; i < to; i++) s.Use(20132, s["Candle" + i]);
     }
 
     [Fact]
-    public void FourCandlesInPlaceOpenTheWay()
+    public void TheLastCandleFromThePackOpensTheWay()
     {
-        PlaceFour();
-        c[3].Check();
+        Open();
+        Place(0, 4);
 
-        Assert.False(s.Active("CandleBoxArea"));
+        Assert.False(s.pack.gameObject.activeSelf);
+        Assert.False(s.Active("CandleBoxArea") || s.Lost);
         Assert.True(s["BlankHoleCloseArea"].GetComponent<Image>().raycastTarget);
     }
 
     [Fact]
     public void AFlameLeftBurningBringsTheCaveDown()
     {
-        PlaceFour();
+        Open();
         s["CandleFire2"].SetActive(true);
-        c[3].Check();
+        Place(0, 4);
         World.Seconds(1);
 
         Assert.True(s.Active("CandleBoxArea") && s.Lost);
@@ -54,22 +58,22 @@ public class CandleTests : WorldTest
     }
 
     [Fact]
-    public void MatchAndSnufferWorkOnlyOnAStandWithACandle()
+    public void MatchAndSnufferWorkOnlyOnAStandWithACandleAndNothingIsDecidedWhileThePackHoldsItems()
     {
-        PlaceFour();
-        c[0].prop = LevelScreen.MakeProp(20107);
-        foreach (int id in new[] { 20132, 20133, 20131 }) s.Give(id);
+        Open(20131, 20133);
+        Place(0, 3);
         s.Use(20132, s["Candle0"]);
         Assert.Equal(1, s.Count(20132));
+        s.Use(20131, s["Candle1"]);
+        Assert.Equal(1, s.Count(20107));
         s.Use(20133, s["Candle0"]);
         Assert.False(c[0].obj.activeSelf);
+        s.Give(20131);
         s.Use(20131, s["Candle0"]);
         Assert.Equal(1, s.Count(20131));
-        s.Use(20132, s["Candle0"]);
-        s.Use(20131, s["Candle0"]);
+        Place(0, 1);
 
-        Assert.True(c[0].obj.activeSelf);
-        Assert.Equal(1, s.Count(20107));
-        Assert.Equal(5, s.scene.num);
+        Assert.True(c[0].obj.activeSelf && s.Active("CandleBoxArea") && s.pack.gameObject.activeSelf);
+        Assert.Equal(4, s.scene.num);
     }
 }

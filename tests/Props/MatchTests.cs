@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStub;
@@ -14,21 +15,22 @@ public class MatchTests : WorldTest
         match = s.Add<Match>("Match");
         match.brick3 = s["Brick3"];
         match.brick3.SetActive(brick);
-        match.sprite = new Sprite("s");
-        match.images = new[] { s.Add<Image>("Icon") };
-        if (have) match.images[0].sprite = match.sprite;
+        match.images = s.pack.itemGrids.Select(g => g.icon).ToArray();
+        s.Give(20111);
+        match.sprite = match.images[0].sprite;
+        if (!have) s.pack.RemveItem(20111);
         match.prop = LevelScreen.MakeProp(20111);
         match.failSp = new Sprite("fail");
         s["PlayerTake"].AddComponent<Animator>().enabled = false;
         s.Hide("PlayerTake", "PlayerTakeNo", "PlayerDown2", "Teacher");
         s.Obj("TeacherEnd");
-        match.Action();
     }
 
     [Fact]
     public void WithTheBrickMovedTheTorchIsTaken()
     {
         Make(true, false);
+        match.Action();
         Assert.True(s.Active("PlayerTake"));
         World.Seconds(1.1f);
         Assert.False(s.Active("PlayerTake"));
@@ -40,6 +42,7 @@ public class MatchTests : WorldTest
     public void WithTheBrickInPlaceTheTorchIsOutOfReach()
     {
         Make(false, false);
+        match.Action();
         Assert.True(s.Active("PlayerTakeNo"));
         World.Seconds(1.1f);
         Assert.False(s.Active("PlayerTakeNo"));
@@ -47,13 +50,27 @@ public class MatchTests : WorldTest
     }
 
     [Fact]
-    public void GrabbingWithThatSpriteInTheImagesFails()
+    public void GrabbingWhileHoldingATorchFails()
     {
         Make(true, true);
+        match.Action();
         Assert.True(s["PlayerTake"].GetComponent<Animator>().enabled);
         World.Seconds(4);
         Assert.True(s.Active("PlayerDown2"));
         Assert.True(s.Lost);
-        Assert.Equal(0, s.Count(20111));
+    }
+
+    [Fact]
+    public void ATorchUsedUpInTheFireNoLongerCounts()
+    {
+        Make(true, true);
+        var fire = s.Add<Fire>("Fire");
+        s.Hide("FireNo");
+        s.Use(20111, fire.EnterAction);
+        match.Action();
+        World.Seconds(4);
+
+        Assert.False(s.Lost);
+        Assert.Equal(1, s.Count(20111));
     }
 }

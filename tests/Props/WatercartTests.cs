@@ -31,9 +31,12 @@ public class WatercartTests : WorldTest
         Open();
         s.Hide("PlayerTurn");
         s["PlayerDaLi"].SetActive(true);
-        cart.Action();
+        cart.gameObject.AddComponent<Button>().onClick.AddListener(cart.Action);
+        World.Click(cart.gameObject);
         World.Seconds(0.6f);
         Assert.True(s.Active("WatercartHave") && !cart.GetComponent<Image>().enabled);
+        World.Click(cart.gameObject);
+        Assert.False(s.Active("PlayerTui"));
         World.Seconds(3);
         Assert.True(s.Active("WatercartNo") && !s.Active("WatercartHave"));
         World.Seconds(3);
