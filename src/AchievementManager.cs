@@ -26,7 +26,7 @@ public class AchievementManager : Singleton1<AchievementManager>
     {
         LoadLanguage();
         currentPage = 1;
-        maxPage = _AchievementGrounp.achievementGrounps.Length / 9+1;
+        maxPage = (_AchievementGrounp.achievementGrounps.Length - 1) / 9 + 1;
         achievementNumAll = _AchievementGrounp.achievementGrounps.Length;
         UpdateDta();
     }

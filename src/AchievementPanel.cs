@@ -14,7 +14,7 @@ public class AchievementPanel : MonoBehaviour
     public GameObject nextBtn;
     public Image imgae;
     public Text showText;
-    private bool isClick = false;
+    private bool isClick = true;
     public Text text;
     public AchievementTip tip;
     private int achievementId;
@@ -31,6 +31,9 @@ public class AchievementPanel : MonoBehaviour
     public void OnEnable()
     {
         Singleton1<AchievementManager>.Instance.currentPage = 1;
+        ChangePage();
+        lastBtn.SetActive(false);
+        nextBtn.SetActive(true);
         ChangeLevel();
         AchievementNum.text = Singleton1<AchievementManager>.Instance.achievementNum + "/" +Singleton1<AchievementManager>.Instance.achievementNumAll;
 
@@ -40,6 +43,8 @@ public class AchievementPanel : MonoBehaviour
 
     public void OnNext()
     {
+        if (!isClick)
+            return;
         Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         Singleton1<AchievementManager>.Instance.currentPage++;
         if(Singleton1<AchievementManager>.Instance.currentPage>1)
@@ -83,6 +88,8 @@ public class AchievementPanel : MonoBehaviour
 
     public void OnLast()
     {
+        if (!isClick)
+            return;
         Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         Singleton1<AchievementManager>.Instance.currentPage--;
         if (Singleton1<AchievementManager>.Instance.currentPage == 1)

@@ -45,6 +45,8 @@ public class ChoicePanel : MonoBehaviour
     }
     public void OnNextBtn()
     {
+        if (!isClick)
+            return;
         Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         Singleton1<GameManager>.Instance.multiple++;
         if(Singleton1<GameManager>.Instance.multiple>1)
@@ -78,6 +80,8 @@ public class ChoicePanel : MonoBehaviour
     }
     public void OnLastBtn()
     {
+        if (!isClick)
+            return;
         Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         Singleton1<GameManager>.Instance.multiple--;
         if (Singleton1<GameManager>.Instance.multiple ==1)

@@ -69,11 +69,13 @@ public class Ci : BaseProp
                         GetObj("SpiderDown2").transform.position = GetObj("SpiderDown1").transform.position;
                         CloseObj("SpiderDown1");
                         OpenObj("SpiderDown2");
-                        GetObj("SpiderDown2").transform.DOMove(end, 1f);
-                        CloseObj("SpiderDown2");
-                        GetObj("SpiderDown1").transform.position = end;
-                        OpenObj("SpiderDown1");
-                        Singleton<UIGameManager>.Instance.isGameStart = true;
+                        GetObj("SpiderDown2").transform.DOMove(end, 1f).OnComplete(() =>
+                        {
+                                CloseObj("SpiderDown2");
+                                GetObj("SpiderDown1").transform.position = end;
+                                OpenObj("SpiderDown1");
+                                Singleton<UIGameManager>.Instance.isGameStart = true;
+                        });
                 }
                 );
         }
@@ -82,7 +84,7 @@ public class Ci : BaseProp
                 yield return new WaitForSeconds(0.5f);
                 CloseObj("SpiderDown2");
                 OpenObj("SpiderDown1");
-                GetObj("SpiderDown1").transform.DOMove(GetObj("Mosquito2").transform.position, 1f).OnComplete(
+                GetObj("SpiderDown1").transform.DOMove(GetObj("Mosquito3").transform.position, 1f).OnComplete(
                 () =>
                 {
                         CloseObj("Mosquito3");

@@ -18,8 +18,8 @@ public class Content : MonoBehaviour
             {
                 item.gameObject.SetActive(false);
             }
-            // Shows a button again when it drops back below 24 on a page turn.
-            if(item.GetLevel()<24&&!item.gameObject.activeSelf)
+            // Shows a button again when it drops back to 24 or below on a page turn.
+            if(item.GetLevel()<=24&&!item.gameObject.activeSelf)
             {
                 item.gameObject.SetActive(true);
             }

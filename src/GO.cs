@@ -162,6 +162,7 @@ public class GO : BaseProp
         }
         else if (GetObj("RopeAndGuan").activeSelf)
         {
+            Singleton<UIGameManager>.Instance.isGameStart = false;
             CloseObj("PlayerTurn");
             OpenObj("PlayerJump");
             GetObj("PlayerJump").transform.DOMove(GetObj("PlayerJump2").transform.position, 1f).OnComplete(
@@ -190,6 +191,7 @@ public class GO : BaseProp
         }
                 else if (GetObj("RopeAndVine").activeSelf)
         {
+            Singleton<UIGameManager>.Instance.isGameStart = false;
             CloseObj("PlayerTurn");
             OpenObj("PlayerJump");
             GetObj("PlayerJump").transform.DOMove(GetObj("PlayerJump2").transform.position, 1f).SetEase(Ease.Linear).OnComplete(
@@ -217,6 +219,7 @@ public class GO : BaseProp
         }
                 else if (GetObj("RopeAndAxe").activeSelf)
         {
+            Singleton<UIGameManager>.Instance.isGameStart = false;
             CloseObj("PlayerTurn");
             OpenObj("PlayerJump");
             GetObj("PlayerJump").transform.DOMove(GetObj("PlayerJump2").transform.position, 1f).OnComplete(
@@ -342,6 +345,9 @@ public class GO : BaseProp
 
 
     public void ActionS17(){
+        if(!Singleton<UIGameManager>.Instance.isGameStart){
+                return;
+        }
         if(GetObj("MuscleMenPa").activeSelf){
             Singleton<UIGameManager>.Instance.isGameStart = false;
             Singleton<UIGameManager>.Instance.HidePlayer();

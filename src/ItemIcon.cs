@@ -22,6 +22,7 @@ public class ItemIcon : MonoBehaviour
 
     private void Start()
     {
+        btn = GetComponent<Button>();
         btn.onClick.AddListener(Show);
         ChangeAchievement();
     }

@@ -37,7 +37,7 @@ public class ItemPanel : MonoBehaviour
     /// <summary>
     /// Cleared when a slide starts and set when a tween finishes.
     /// </summary>
-    bool isClick;
+    bool isClick = true;
 
     public Text text;
 
@@ -65,6 +65,9 @@ public class ItemPanel : MonoBehaviour
     {
 
         Singleton<ItemManager>.Instance.currentPage = 1;
+        ChangePage();
+        lastBtn.SetActive(false);
+        nextBtn.SetActive(true);
 
  
         ChangeLevel();
@@ -74,6 +77,8 @@ public class ItemPanel : MonoBehaviour
 
     public void OnNext()
     {
+        if (!isClick)
+            return;
 
         Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
 
@@ -121,6 +126,8 @@ public class ItemPanel : MonoBehaviour
 
     public void OnLast()
     {
+        if (!isClick)
+            return;
         Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
 
         Singleton<ItemManager>.Instance.currentPage--;

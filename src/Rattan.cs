@@ -81,6 +81,7 @@ public class Rattan : BaseProp
     {
         if (UIGameManager.Instance.currentItemGrid.GetItem().id == 20123)
         {
+            UIGameManager.Instance.isGameStart = false;
             UIGameManager.Instance.HidePlayer();
             StartCoroutine(Delety2());
             GetObj("Teacher").transform.DOMoveX(GetObj("TeacherEnd").transform.position.x, 1).SetDelay(1).OnComplete(() =>

@@ -113,6 +113,7 @@ public class Stone : BaseProp
     {
         if (!UIGameManager.Instance.isGameStart)
             return;
+        UIGameManager.Instance.isGameStart = false;
 
         transform.DOMoveY(GetObj("StoneEnd").transform.position.y, 1).OnComplete(() =>
         {

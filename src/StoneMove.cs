@@ -21,6 +21,8 @@ public class StoneMove : BaseProp
     //右移动
     public void Move()
     {
+        if (!UIGameManager.Instance.isGameStart)
+            return;
 
         UIGameManager.Instance.isGameStart = false;
 

@@ -38,8 +38,8 @@ public class Sword : BaseProp
 
 
     /// <summary>
-    /// Counts strikes on Stone1. Only the value 3 triggers the break, so any later strike just
-    /// replays the shake.
+    /// Counts strikes on Stone1. Each strike keeps its own count, and only the third triggers the
+    /// break, so any later strike just replays the shake.
     /// </summary>
     int num;
     public void ActionS21()
@@ -50,14 +50,14 @@ public class Sword : BaseProp
         }
         if (GetObj("Stone1").activeSelf)
         {
-            num++;
+            int count = ++num;
             Singleton<UIGameManager>.Instance.HidePlayer();
             OpenObj("PlayerBa");
             GetObj("PlayerBa").transform.DOShakePosition(2, new Vector3(0, 5)).OnComplete(() =>
             {
                 CloseObj("PlayerBa");
                 OpenObj("PlayerTurn");
-                if (num==3)
+                if (count==3)
                 {
                     OpenObj("Plume");
                     // The sound plays only when a SoundManager instance exists.

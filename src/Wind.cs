@@ -78,9 +78,8 @@ public class Wind : BaseProp
         if (GetObj("Fire").activeSelf)
         {
             timer += Time.deltaTime;
-            // The burn happens only on a frame where timer falls between 2 and 2.03 seconds and
-            // the game is running.
-            if (timer>2&&timer<2.03)
+            // The burn happens on the first frame past 2 seconds while the game is running.
+            if (timer>2)
             {
                 if (Singleton<UIGameManager>.Instance.isGameStart)
                 {

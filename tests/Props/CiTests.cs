@@ -26,7 +26,7 @@ public class CiTests : WorldTest
         Assert.True(s.Active("NetDown"));
         s.Use(20143, ci.EnterAction);
         Assert.True(s.Active("Mosquito2") && !s.ui.isGameStart);
-        World.Seconds(2);
+        World.Seconds(2.6f);
 
         Assert.True(s.ui.isGameStart);
         Assert.True(!s.Active("Mosquito2") && s.Active("SpiderDown1") && !s.Active("SpiderDown2"));

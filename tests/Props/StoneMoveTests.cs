@@ -18,10 +18,11 @@ public class StoneMoveTests : WorldTest
         for (int i = 0; i < 2; i++)
         {
             World.Click(s["Right"]);
+            World.Click(s["Right"]);
             Assert.False(s.ui.isGameStart);
             World.Seconds(2.6f);
         }
-        Assert.True(s["Stone2"].transform.position.y < -49 && s.ui.isGameStart);
+        Assert.True(s["Stone2"].transform.position.y < -49 && s.ui.isGameStart && !s.Lost);
         World.Click(s["Right"]);
         World.Seconds(3.1f);
         Assert.True(s.Lost);

@@ -55,6 +55,7 @@ public class StoneTests : WorldTest
     {
         Open(24, "StoneEnd", "PlayerYun", "Lan1", "Lan2", "Lan3", "SonStand", "SonDown");
         st.ActionS24();
+        Assert.False(s.ui.isGameStart);
         World.Seconds(2.5f);
         Assert.True(s.Active("SonDown") && s.Won);
     }

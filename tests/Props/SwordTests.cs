@@ -45,4 +45,15 @@ public class SwordTests : WorldTest
         Assert.Equal(1, s.Count(20165));
         Assert.True(sword == null);
     }
+
+    [Fact]
+    public void QuickStrikesStillBreakStone1OnTheThird()
+    {
+        Open("PlayerBa", "Plume", "PlumeEnd", "Stone1Sui");
+        s.Obj("Stone1");
+        for (int i = 0; i < 4; i++)
+            sword.ActionS21();
+        World.Seconds(2.6f);
+        Assert.True(s.Active("Stone1Sui") && !s.Active("Stone1"));
+    }
 }

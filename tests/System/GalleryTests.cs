@@ -64,10 +64,20 @@ public class GalleryTests : WorldTest
         World.Click(p.tip.getTipBtn);
         Assert.True(p.tip.showText.activeSelf);
 
-        for (int i = 0; i < 3; i++) p.OnNext();
+        for (int i = 0; i < 3; i++, World.Seconds(0.3f)) p.OnNext();
         Assert.Equal("4/4", p.text.text);
         Assert.False(p.nextBtn.activeSelf);
         Assert.False(Icon(1, 9).activeSelf);
+        Reopen(p.text, p.lastBtn, p.nextBtn);
+    }
+
+    // Reopening starts again on page 1 with its label and buttons.
+    void Reopen(Text page, GameObject last, GameObject next)
+    {
+        root.SetActive(false);
+        root.SetActive(true);
+        Assert.StartsWith("1/", page.text);
+        Assert.True(next.activeSelf && !last.activeSelf);
     }
 
     [Fact]
@@ -92,10 +102,11 @@ public class GalleryTests : WorldTest
         Assert.Equal("Item20104", p.imgae.sprite.name);
         Assert.Equal(ItemManager.Instance._itemGrounp.itemGrounp[1].describe, p.showText.text);
 
-        for (int i = 0; i < 3; i++) p.OnNext();
+        for (int i = 0; i < 3; i++, World.Seconds(0.3f)) p.OnNext();
         Assert.Equal("Item20145", Icon(1, 2).GetComponent<Image>().sprite.name);
-        for (int i = 0; i < 3; i++) p.OnNext();
+        for (int i = 0; i < 3; i++, World.Seconds(0.3f)) p.OnNext();
         Assert.Equal("Item20180", Icon(0, 1).GetComponent<Image>().sprite.name);
         Assert.False(Icon(0, 2).activeSelf);
+        Reopen(p.text, p.lastBtn, p.nextBtn);
     }
 }

@@ -57,7 +57,7 @@ public class LevelChoiceTests : WorldTest
         Assert.Equal(Vector3.zero, cp.content1.localPosition);
         Assert.Equal(4, Slot(0, 4).GetLevel());
         Assert.False(cp.lastBtn.gameObject.activeSelf);
-        for (int i = 0; i < 3; i++) cp.OnNextBtn();
+        for (int i = 0; i < 3; i++, World.Seconds(0.3f)) cp.OnNextBtn();
         Assert.Equal("4/4", cp.text.text);
         Assert.Equal(24, Slot(1, 6).GetLevel());
         Assert.False(cp.nextBtn.gameObject.activeSelf);
@@ -73,7 +73,7 @@ public class LevelChoiceTests : WorldTest
         Assert.True(badge.gameObject.activeSelf && Slot(0, 2).Qiao.activeSelf);
         Assert.False(Slot(0, 4).Qiao.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("XLY3Complete"));
-        World.Seconds(0.6f);
+        World.Seconds(0.8f);
         Assert.Equal(new Vector3(0.5f, 0.5f, 1), badge.localScale);
         Assert.Equal(new Vector3(40, 40, 0), badge.localPosition);
     }
