@@ -49,11 +49,11 @@ public class AchievementPanel : MonoBehaviour
         Singleton1<AchievementManager>.Instance.currentPage++;
         if(Singleton1<AchievementManager>.Instance.currentPage>1)
         {
-            lastBtn.gameObject.SetActive(true);
+            lastBtn.SetActive(true);
         }
         if (Singleton1<AchievementManager>.Instance.currentPage == Singleton1<AchievementManager>.Instance.maxPage)
         {
-            nextBtn.gameObject.SetActive(false);
+            nextBtn.SetActive(false);
         }
         if (isContent1)
         {
@@ -94,11 +94,11 @@ public class AchievementPanel : MonoBehaviour
         Singleton1<AchievementManager>.Instance.currentPage--;
         if (Singleton1<AchievementManager>.Instance.currentPage == 1)
         {
-            lastBtn.gameObject.SetActive(false);
+            lastBtn.SetActive(false);
         }
-        if (Singleton1<AchievementManager>.Instance.currentPage < Singleton1<AchievementManager>.Instance.maxPage&&!nextBtn.gameObject.activeSelf)
+        if (Singleton1<AchievementManager>.Instance.currentPage < Singleton1<AchievementManager>.Instance.maxPage&&!nextBtn.activeSelf)
         {
-            nextBtn.gameObject.SetActive(true);
+            nextBtn.SetActive(true);
         }
         if (isContent1)
         {

@@ -67,7 +67,7 @@ public class Ads : MonoBehaviour
         ad.Show(showAdCallbacks);
     }
 
-    private void HandleShowResult(UnityEngine.Monetization.ShowResult result)
+    private void HandleShowResult(ShowResult result)
     {
         if (result == ShowResult.Finished)
         {

@@ -36,7 +36,7 @@ public class Banana : BaseProp
                 {
                     UIGameManager.Instance.isGameStart = true;
                 });
-            }); ;
+            });
         });
 
     }

@@ -62,7 +62,7 @@ public class ChoicePanel : MonoBehaviour
             isClick = false;
             content2.localPosition = startPosition;
             content1.DOLocalMove(endPosition, 0.3f).OnComplete(()=> { isClick = true; });
-            content2.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; }); ;
+            content2.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; });
             isContent1 = false;
         }
         else
@@ -71,7 +71,7 @@ public class ChoicePanel : MonoBehaviour
             isClick = false;
             content1.localPosition = startPosition;
             content2.DOLocalMove(endPosition, 0.3f);
-            content1.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; }); ; 
+            content1.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; }); 
             isContent1 = true;
         }
         ChengeLevel();
@@ -96,8 +96,8 @@ public class ChoicePanel : MonoBehaviour
         {
             isClick = false;
             content2.localPosition = endPosition;
-            content1.DOLocalMove(startPosition, 0.3f).OnComplete(()=> { isClick = true; }); ;
-            content2.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; }); ;
+            content1.DOLocalMove(startPosition, 0.3f).OnComplete(()=> { isClick = true; });
+            content2.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; });
             isContent1 = false;
         }
         else
@@ -105,7 +105,7 @@ public class ChoicePanel : MonoBehaviour
             isClick = false;
             content1.localPosition = endPosition;
             content2.DOLocalMove(startPosition, 0.3f);
-            content1.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; }); ;
+            content1.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; });
             isContent1 = true;
         }
         ChengeLevel();

@@ -81,7 +81,7 @@ public class First : BaseProp
             CloseObj("BlueGrilRun");
             CloseObj("StunnerRun");
             Singleton<UIGameManager>.Instance.isGameStart = true;
-        }); ;
+        });
     }
 
     /// <summary>

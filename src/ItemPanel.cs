@@ -86,13 +86,13 @@ public class ItemPanel : MonoBehaviour
         // After an increment the page is always above 1, so the last button always shows.
         if (Singleton<ItemManager>.Instance.currentPage > 1)
         {
-            lastBtn.gameObject.SetActive(true);
+            lastBtn.SetActive(true);
         }
 
         // With maxPage 4, the next button hides on reaching page 4.
         if (Singleton<ItemManager>.Instance.currentPage == Singleton<ItemManager>.Instance.maxPage)
         {
-            nextBtn.gameObject.SetActive(false);
+            nextBtn.SetActive(false);
         }
 
 
@@ -103,7 +103,7 @@ public class ItemPanel : MonoBehaviour
             // right whatever its last position.
             content2.localPosition = startPosition;
             content1.DOLocalMove(endPosition, 0.3f).OnComplete(()=> { isClick = true; });
-            content2.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; }); ;
+            content2.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; });
             isContent1 = false;
 
         }
@@ -112,7 +112,7 @@ public class ItemPanel : MonoBehaviour
             isClick = false;
             content1.localPosition = startPosition;
             content2.DOLocalMove(endPosition, 0.3f);
-            content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; }); ;
+            content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; });
 
             isContent1 = true;
         }
@@ -134,13 +134,13 @@ public class ItemPanel : MonoBehaviour
         if (Singleton<ItemManager>.Instance.currentPage == 1)
         {
 
-            lastBtn.gameObject.SetActive(false);
+            lastBtn.SetActive(false);
 
         }
         if (Singleton<ItemManager>.Instance.currentPage < Singleton<ItemManager>.Instance.maxPage)
         {
-            if(!nextBtn.gameObject.activeSelf)
-            nextBtn.gameObject.SetActive(true);
+            if(!nextBtn.activeSelf)
+            nextBtn.SetActive(true);
         }
 
 
@@ -151,7 +151,7 @@ public class ItemPanel : MonoBehaviour
             // to the right.
             content2.localPosition = endPosition;
             content1.DOLocalMove(startPosition, 0.3f).OnComplete(() => { isClick = true; });
-            content2.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; }); ;
+            content2.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; });
             isContent1 = false;
 
         }
@@ -160,7 +160,7 @@ public class ItemPanel : MonoBehaviour
             isClick = false;
             content1.localPosition = endPosition;
             content2.DOLocalMove(startPosition, 0.3f);
-            content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; }); ;
+            content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; });
             
             isContent1 = true;
         }

@@ -113,7 +113,7 @@ public class Level : MonoBehaviour
                 Qiao.transform.localPosition = Vector3.zero;
                 Qiao.SetActive(true);
                 Qiao.transform.localScale = Vector3.one;
-                Qiao.transform.DOScale(new Vector3(0.5f,0.5f,1), 0.2f).SetDelay(0.3f); ;
+                Qiao.transform.DOScale(new Vector3(0.5f,0.5f,1), 0.2f).SetDelay(0.3f);
                 Qiao.transform.DOLocalMove(vector, 0.2f).SetDelay(0.5f);
 
                 PlayerPrefs.SetInt("XLY" + level + "Complete", 1);

@@ -23,7 +23,7 @@ public class Magnet : BaseProp
                 GetObj("Box").transform.DOMove(GetObj("Box1").transform.position,1);
                 GetObj("Box1").GetComponent<UnityEngine.UI.Image>().enabled=false;
                 OpenObj("Box1");
-            }); ;
+            });
         }
     }
 }

@@ -13,7 +13,7 @@ public class Player : BaseProp
     {
         UIGameManager.Instance.enterAction = null;
 
-        UIGameManager.Instance.enterAction = new System.Action(PlayAction);
+        UIGameManager.Instance.enterAction = PlayAction;
     }
     /// <summary>
     /// 操作

@@ -8,7 +8,7 @@ public class Snake : BaseProp
     {
         UIGameManager.Instance.enterAction = null;
 
-        UIGameManager.Instance.enterAction = new System.Action(PlayAciton);
+        UIGameManager.Instance.enterAction = PlayAciton;
     }
 
     public void PlayAciton()

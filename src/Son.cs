@@ -11,7 +11,7 @@ public class Son : BaseProp
     {
         UIGameManager.Instance.enterAction = null;
 
-        UIGameManager.Instance.enterAction = new System.Action(PlayAciton);
+        UIGameManager.Instance.enterAction = PlayAciton;
     }
 
     public void PlayAciton()

@@ -63,7 +63,7 @@ public class Stone : BaseProp
     {
         UIGameManager.Instance.enterAction = null;
 
-        UIGameManager.Instance.enterAction = new System.Action(PlayAction);
+        UIGameManager.Instance.enterAction = PlayAction;
     }
     /// <summary>
     /// 操作
@@ -206,7 +206,7 @@ public class Stone : BaseProp
     {
         UIGameManager.Instance.enterAction = null;
 
-        UIGameManager.Instance.enterAction = new System.Action(PlayActionS23);
+        UIGameManager.Instance.enterAction = PlayActionS23;
     }
 
     public void PlayActionS23()
@@ -276,7 +276,7 @@ public class Stone : BaseProp
     {
         UIGameManager.Instance.enterAction = null;
 
-        UIGameManager.Instance.enterAction = new System.Action(PlayActionS17);
+        UIGameManager.Instance.enterAction = PlayActionS17;
     }
     /// <summary>
     /// 操作

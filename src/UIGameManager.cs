@@ -187,8 +187,8 @@ public class UIGameManager : Singleton1<UIGameManager>
         scene = gamePanelArray[currentLevel].GetComponent<Scene>();
         if (scene.levelType == LevelType.Cut)
         {
-            rightBtn.gameObject.SetActive(false);
-            leftBtn.gameObject.SetActive(false);
+            rightBtn.SetActive(false);
+            leftBtn.SetActive(false);
         }
         else
         {
@@ -206,8 +206,8 @@ public class UIGameManager : Singleton1<UIGameManager>
     /// </summary>
     void Init()
     {
-        tipPanel.gameObject.SetActive(true);
-        ItemPack.gameObject.SetActive(true);
+        tipPanel.SetActive(true);
+        ItemPack.SetActive(true);
 
         if (PlayerPrefs.HasKey("Language"))
         {
@@ -254,11 +254,11 @@ public class UIGameManager : Singleton1<UIGameManager>
     {
         for (int i = 0; i < gamePanelArray.Length; i++)
         {
-            gamePanelArray[i].gameObject.SetActive(false);
+            gamePanelArray[i].SetActive(false);
         }
         if (currentLevel == 25)
         {
-            over.gameObject.SetActive(true);
+            over.SetActive(true);
             return;
         }
         gamePanelArray[currentLevel].SetActive(true);
@@ -300,7 +300,7 @@ public class UIGameManager : Singleton1<UIGameManager>
             ItemPack.SetActive(true);
         tipPanel.GetComponent<TipPanel>().ChangeItemImage(itemSprite);
         tipPanel.GetComponent<TipPanel>().RegistAction(mBack);
-        tipPanel.gameObject.SetActive(true);
+        tipPanel.SetActive(true);
     }
 
     /// <summary>
@@ -383,7 +383,7 @@ public class UIGameManager : Singleton1<UIGameManager>
         }
         else
         {
-            currentLevel = ++currentLevel;
+            currentLevel++;
             if (currentLevel > 24)
             {
                 currentLevel = 1;
@@ -499,13 +499,13 @@ public class UIGameManager : Singleton1<UIGameManager>
     {
         if (currentPosition == 0)
         {
-            leftBtn.gameObject.SetActive(false);
-            rightBtn.gameObject.SetActive(true);
+            leftBtn.SetActive(false);
+            rightBtn.SetActive(true);
         }
         else if (currentPosition == 1)
         {
-            rightBtn.gameObject.SetActive(false);
-            leftBtn.gameObject.SetActive(true);
+            rightBtn.SetActive(false);
+            leftBtn.SetActive(true);
         }
     }
     /// <summary>
