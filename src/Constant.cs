@@ -20,7 +20,7 @@ public class Constant
     /// </summary>
     public const string currentLevel = "XLYCurrentLevel";
     /// <summary>
-    /// Level.CloseLevel shows a question mark on a black cover for any level above this.
+    /// The last level. Level.CloseLevel shows a question mark on a black cover for any level above this.
     /// </summary>
     public const int MaxLevel = 24;
 

@@ -14,12 +14,12 @@ public class Content : MonoBehaviour
         foreach (var item in levels)
         {
             item.ChangeLevel();
-            if (item.GetLevel() > 24)
+            if (item.GetLevel() > Constant.MaxLevel)
             {
                 item.gameObject.SetActive(false);
             }
-            // Shows a button again when it drops back to 24 or below on a page turn.
-            if(item.GetLevel()<=24&&!item.gameObject.activeSelf)
+            // Shows a button again when it drops back to Constant.MaxLevel or below on a page turn.
+            if(item.GetLevel()<=Constant.MaxLevel&&!item.gameObject.activeSelf)
             {
                 item.gameObject.SetActive(true);
             }

@@ -64,7 +64,7 @@ public class GameManager : Singleton1<GameManager>
     /// </summary>
     public void Init()
     {
-        currenMaxLevel = PlayerPrefs.GetInt("XLYcurrenMaxLevel", 24);
+        currenMaxLevel = PlayerPrefs.GetInt("XLYcurrenMaxLevel", Constant.MaxLevel);
         LoadLanguage();
         maxPage = 4;
         print(maxPage);
@@ -176,7 +176,7 @@ public class GameManager : Singleton1<GameManager>
     /// </summary>
     public void Next()
     {
-        if (currenMaxLevel < 24)
+        if (currenMaxLevel < Constant.MaxLevel)
         {
             currenMaxLevel++;
             PlayerPrefs.SetInt("XLYcurrenMaxLevel", currenMaxLevel);

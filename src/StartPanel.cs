@@ -95,7 +95,7 @@ public class StartPanel : MonoBehaviour
 
     public void OpenLevel()
     {
-        // Sets currenMaxLevel to 24 whatever the current progress.
-        Singleton1<GameManager>.Instance.currenMaxLevel = 24;
+        // Sets currenMaxLevel to Constant.MaxLevel whatever the current progress.
+        Singleton1<GameManager>.Instance.currenMaxLevel = Constant.MaxLevel;
     }
 }

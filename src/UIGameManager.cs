@@ -376,7 +376,7 @@ public class UIGameManager : Singleton1<UIGameManager>
             Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         }
 
-        if (currentLevel + 1 > 24)
+        if (currentLevel + 1 > Constant.MaxLevel)
         {
             PlayerPrefs.SetInt("isOver", 0); //游戏已经主线通关
             over.SetActive(true);
@@ -384,7 +384,7 @@ public class UIGameManager : Singleton1<UIGameManager>
         else
         {
             currentLevel++;
-            if (currentLevel > 24)
+            if (currentLevel > Constant.MaxLevel)
             {
                 currentLevel = 1;
             }
