@@ -5,16 +5,16 @@ public class AchievementContent : MonoBehaviour
     public AchevementIcon[] achevementIcons;
     public void ChanggeIcon()
     {
-    foreach(var v in achevementIcons)
+    foreach(var icon in achevementIcons)
     {
-        v.ChangeAchievement();
-            if (v.GetAchevementId() > Singleton1<AchievementManager>.Instance._AchievementGrounp.achievementGrounps.Length)
+        icon.ChangeAchievement();
+            if (icon.GetAchevementId() > Singleton1<AchievementManager>.Instance._AchievementGrounp.achievementGrounps.Length)
             {
-                v.gameObject.SetActive(false);
+                icon.gameObject.SetActive(false);
             }
-            else if(!v.gameObject.activeSelf)
+            else if(!icon.gameObject.activeSelf)
             {
-                v.gameObject.SetActive(true);
+                icon.gameObject.SetActive(true);
             }
     }
     

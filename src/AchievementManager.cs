@@ -49,8 +49,8 @@ public class AchievementManager : Singleton1<AchievementManager>
     {
         if(PlayerPrefs.HasKey("Language"))
         {
-        string mlanguage = PlayerPrefs.GetString("Language");
-        switch(mlanguage)
+        string language = PlayerPrefs.GetString("Language");
+        switch(language)
         {
         case "CN":
         _AchievementGrounp = achievement.achievement[0];

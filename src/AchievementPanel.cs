@@ -14,7 +14,7 @@ public class AchievementPanel : MonoBehaviour
     public GameObject nextBtn;
     public Image imgae;
     public Text showText;
-    private bool isClick = true;
+    private bool canClick = true;
     public Text text;
     public AchievementTip tip;
     private int achievementId;
@@ -43,7 +43,7 @@ public class AchievementPanel : MonoBehaviour
 
     public void OnNext()
     {
-        if (!isClick)
+        if (!canClick)
             return;
         Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         Singleton1<AchievementManager>.Instance.currentPage++;
@@ -57,26 +57,26 @@ public class AchievementPanel : MonoBehaviour
         }
         if (isContent1)
         {
-            isClick = false;
+            canClick = false;
             content2.localPosition = startPosition;
             content1.DOLocalMove(endPosition, 0.3f).OnComplete(() =>
             {
-                isClick = true;
+                canClick = true;
             });
             content2.DOLocalMove(new Vector3(0,100,0), 0.3f).OnComplete(() =>
             {
-                isClick = true;
+                canClick = true;
             });
             isContent1 = false;
         }
         else
         {
-            isClick = false;
+            canClick = false;
             content1.localPosition = startPosition;
             content2.DOLocalMove(endPosition, 0.3f);
             content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() =>
             {
-                isClick = true;
+                canClick = true;
             });
             isContent1 = true;
         }
@@ -88,7 +88,7 @@ public class AchievementPanel : MonoBehaviour
 
     public void OnLast()
     {
-        if (!isClick)
+        if (!canClick)
             return;
         Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         Singleton1<AchievementManager>.Instance.currentPage--;
@@ -102,26 +102,26 @@ public class AchievementPanel : MonoBehaviour
         }
         if (isContent1)
         {
-            isClick = false;
+            canClick = false;
             content2.localPosition = endPosition;
             content1.DOLocalMove(startPosition, 0.3f).OnComplete(() =>
             {
-                isClick = true;
+                canClick = true;
             });
             content2.DOLocalMove(new Vector3(0,100,0), 0.3f).OnComplete(() =>
             {
-                isClick = true;
+                canClick = true;
             });
             isContent1 = false;
         }
         else
         {
-            isClick = false;
+            canClick = false;
             content1.localPosition = endPosition;
             content2.DOLocalMove(startPosition, 0.3f);
             content1.DOLocalMove(new Vector3(0,100,0), 0.3f).OnComplete(() =>
             {
-                isClick = true;
+                canClick = true;
             });
             isContent1 = true;
         }

@@ -5,16 +5,16 @@ using UnityEngine.EventSystems;
 public class Bosk : BaseProp,IPointerClickHandler
 {
     public Sprite[] sprites;
-    private int num;
+    private int clickCount;
     public void Action()
     {
         if (!UIGameManager.Instance.isGameStart)
         {
             return;
         }
-        num++;
+        clickCount++;
         transform.DOShakePosition(2, new Vector3(10, 0, 0)).SetEase(Ease.Linear);
-        if (num == 3)
+        if (clickCount == 3)
         {
 
             if (gameObject.name.Contains("1"))

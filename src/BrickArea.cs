@@ -5,7 +5,7 @@ public class BrickArea : BaseProp
     public GameObject[] gameObjects;
     public Sprite goodBrick;
     public Sprite badBrick;
-    private int num;
+    private int brickCount;
     public void EnterAction()
     {
         UIGameManager.Instance.enterAction = null;
@@ -18,23 +18,23 @@ public class BrickArea : BaseProp
         {
             return;
         }
-        if (num >= 3)
+        if (brickCount >= 3)
         {
             return;
         }
         if (UIGameManager.Instance.currentItemGrid.GetItem().id == 20104)
         {
             UIGameManager.Instance.currentItemGrid.TakeAway();
-            gameObjects[num].GetComponent<UnityEngine.UI.Image>().sprite = goodBrick;
-            gameObjects[num].SetActive(true);
-            num++;
+            gameObjects[brickCount].GetComponent<UnityEngine.UI.Image>().sprite = goodBrick;
+            gameObjects[brickCount].SetActive(true);
+            brickCount++;
         }
         else if (UIGameManager.Instance.currentItemGrid.GetItem().id == 20105)
         {
             UIGameManager.Instance.currentItemGrid.TakeAway();
-            gameObjects[num].GetComponent<UnityEngine.UI.Image>().sprite = badBrick;
-            gameObjects[num].SetActive(true);
-            num++;
+            gameObjects[brickCount].GetComponent<UnityEngine.UI.Image>().sprite = badBrick;
+            gameObjects[brickCount].SetActive(true);
+            brickCount++;
         }
     }
 }

@@ -16,18 +16,18 @@ public class Brid : BaseProp
 
     void Move()
     {
-        Vector3 vector3;
+        Vector3 target;
         if(isRight)
         {
-            vector3 = startPos;
+            target = startPos;
            transform.rotation= Quaternion.Euler(0, 180, 0);      
         }
         else
         {
-            vector3 = endPos;
+            target = endPos;
             transform.rotation = Quaternion.Euler(0, 0, 0);
         }
-       transform.DOMoveX(vector3.x,3).SetEase(Ease.Linear).OnComplete(()=> 
+       transform.DOMoveX(target.x,3).SetEase(Ease.Linear).OnComplete(()=> 
         {
             isRight = !isRight;
             Invoke("Move",5);

@@ -46,46 +46,46 @@ public class Bus : MonoBehaviour
 
     }
 
-    int num = 1;  //当前人物
+    int currentCharacter = 1;  //当前人物
     IEnumerator Delety()
     {
         yield return new WaitForSeconds(1);
-        while (num <= 8)
+        while (currentCharacter <= 8)
         {
-            GameObject[] temp;
-            temp = dic[num];
+            GameObject[] character;
+            character = dic[currentCharacter];
 
-            if (num < 8)
+            if (currentCharacter < 8)
             {
-                temp[0].SetActive(true);
+                character[0].SetActive(true);
                 yield return new WaitForSeconds(0.5f);
 
-                temp[0].SetActive(false);
-                temp[1].SetActive(true);
-                temp[1].transform.DOMoveX(temp[2].transform.position.x, 1).OnComplete(() =>
+                character[0].SetActive(false);
+                character[1].SetActive(true);
+                character[1].transform.DOMoveX(character[2].transform.position.x, 1).OnComplete(() =>
                    {
-                       temp[1].SetActive(false);
+                       character[1].SetActive(false);
                    }).SetEase(Ease.Linear);
                 yield return new WaitForSeconds(1.5f);
             }
 
             else
             {
-                temp[0].SetActive(true);
+                character[0].SetActive(true);
 
                 yield return new WaitForSeconds(0.5f);
 
-                temp[0].SetActive(false);
-                temp[1].SetActive(true);
-                temp[1].transform.DOMoveX(temp[2].transform.position.x, 1).SetEase(Ease.Linear);
+                character[0].SetActive(false);
+                character[1].SetActive(true);
+                character[1].transform.DOMoveX(character[2].transform.position.x, 1).SetEase(Ease.Linear);
 
                 yield return new WaitForSeconds(2);
 
                 Singleton1<UIGameManager>.Instance.OpenObj("Think");
                 yield return new WaitForSeconds(1);
                 Singleton1<UIGameManager>.Instance.CloseObj("Think");
-                temp[1].transform.rotation = Quaternion.Euler(0, 0, 0);
-                temp[1].transform.DOMoveX(temp[3].transform.position.x, 1).SetEase(Ease.Linear);
+                character[1].transform.rotation = Quaternion.Euler(0, 0, 0);
+                character[1].transform.DOMoveX(character[3].transform.position.x, 1).SetEase(Ease.Linear);
                 teacher[3].SetActive(true);
                 teacher[3].transform.DOMoveX(teacher[2].transform.position.x, 1).OnComplete(
 
@@ -95,7 +95,7 @@ public class Bus : MonoBehaviour
                         teacher[5].SetActive(true);
                         teacher[5].transform.DOMoveX(teacher[4].transform.position.x, 1).OnComplete(() =>
                         {
-                            temp[1].SetActive(false);
+                            character[1].SetActive(false);
                             teacher[5].SetActive(false);
                             teacher[4].SetActive(true);
                             Singleton1<SoundManager>.Instance.PlayEffect(SoundType.BeiTuo);
@@ -119,7 +119,7 @@ public class Bus : MonoBehaviour
                     Singleton1<UIGameManager>.Instance.Reset();
                 }
             }
-            num++;
+            currentCharacter++;
           
         }
     }

@@ -4,7 +4,7 @@ public class Chameleon : BaseProp
 {
     public GameObject[] gameObjects;
     public Prop prop;
-    private int num;
+    private int tapCount;
     public void Action()
     {
         if (!PlayerPrefs.HasKey("BianSeLong"))
@@ -16,20 +16,20 @@ public class Chameleon : BaseProp
         {
             return;
         }
-        if (num == gameObjects.Length)
+        if (tapCount == gameObjects.Length)
         {
-            gameObjects[num - 1].SetActive(false);
+            gameObjects[tapCount - 1].SetActive(false);
             ItemPack.Instance.PutIn(prop);
             gameObjects[2].SetActive(true);
             Destroy(this.gameObject);
             return;
         }
-        if (num > 0)
+        if (tapCount > 0)
         {
-            gameObjects[num - 1].SetActive(false);
+            gameObjects[tapCount - 1].SetActive(false);
         }
-        gameObjects[num].SetActive(true);
-        num++;
+        gameObjects[tapCount].SetActive(true);
+        tapCount++;
 
     }
 }

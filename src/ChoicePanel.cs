@@ -11,7 +11,7 @@ public class ChoicePanel : MonoBehaviour
     public Transform content1;
     public Transform content2;
     private bool isContent1 = true;
-    private bool isClick = true;
+    private bool canClick = true;
     Vector3 endPosition = new Vector3(-1080, 0, 0);
     Vector3 startPosition = new Vector3(1080, 0, 0);
 
@@ -45,7 +45,7 @@ public class ChoicePanel : MonoBehaviour
     }
     public void OnNextBtn()
     {
-        if (!isClick)
+        if (!canClick)
             return;
         Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         Singleton1<GameManager>.Instance.multiple++;
@@ -59,19 +59,19 @@ public class ChoicePanel : MonoBehaviour
         }   
         if (isContent1)
         {
-            isClick = false;
+            canClick = false;
             content2.localPosition = startPosition;
-            content1.DOLocalMove(endPosition, 0.3f).OnComplete(()=> { isClick = true; });
-            content2.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; });
+            content1.DOLocalMove(endPosition, 0.3f).OnComplete(()=> { canClick = true; });
+            content2.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { canClick = true; });
             isContent1 = false;
         }
         else
         {
             content2.GetComponent<Content>().ChangeLevel();
-            isClick = false;
+            canClick = false;
             content1.localPosition = startPosition;
             content2.DOLocalMove(endPosition, 0.3f);
-            content1.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; }); 
+            content1.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { canClick = true; }); 
             isContent1 = true;
         }
         ChengeLevel();
@@ -80,7 +80,7 @@ public class ChoicePanel : MonoBehaviour
     }
     public void OnLastBtn()
     {
-        if (!isClick)
+        if (!canClick)
             return;
         Singleton1<SoundManager>.Instance.PlayEffect(SoundType.playButton);
         Singleton1<GameManager>.Instance.multiple--;
@@ -94,18 +94,18 @@ public class ChoicePanel : MonoBehaviour
         }   
         if (isContent1)
         {
-            isClick = false;
+            canClick = false;
             content2.localPosition = endPosition;
-            content1.DOLocalMove(startPosition, 0.3f).OnComplete(()=> { isClick = true; });
-            content2.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; });
+            content1.DOLocalMove(startPosition, 0.3f).OnComplete(()=> { canClick = true; });
+            content2.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { canClick = true; });
             isContent1 = false;
         }
         else
         {
-            isClick = false;
+            canClick = false;
             content1.localPosition = endPosition;
             content2.DOLocalMove(startPosition, 0.3f);
-            content1.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { isClick = true; });
+            content1.DOLocalMove(Vector3.zero, 0.3f).OnComplete(() => { canClick = true; });
             isContent1 = true;
         }
         ChengeLevel();

@@ -195,15 +195,15 @@ public class GameManager : Singleton1<GameManager>
     /// 获取提示
     /// </summary>
     /// <param name="level"></param>
-    /// <param name="num"></param>
+    /// <param name="tipIndex"></param>
     /// <returns></returns>
-    public string GetTip(int level, int num)
+    public string GetTip(int level, int tipIndex)
     {
         foreach (TipData tipData in _TipDataGrounp.tipDatas)
         {
             if (tipData.Level == level)
             {
-                return tipData.tipContent[num];
+                return tipData.tipContent[tipIndex];
             }
         }
         return null;

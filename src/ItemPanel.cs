@@ -37,7 +37,7 @@ public class ItemPanel : MonoBehaviour
     /// <summary>
     /// Cleared when a slide starts and set when a tween finishes.
     /// </summary>
-    bool isClick = true;
+    bool canClick = true;
 
     public Text text;
 
@@ -77,7 +77,7 @@ public class ItemPanel : MonoBehaviour
 
     public void OnNext()
     {
-        if (!isClick)
+        if (!canClick)
             return;
 
         Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
@@ -98,21 +98,21 @@ public class ItemPanel : MonoBehaviour
 
         if (isContent1)
         {
-            isClick = false;
+            canClick = false;
             // The incoming page jumps to the right edge first, so it always slides in from the
             // right whatever its last position.
             content2.localPosition = startPosition;
-            content1.DOLocalMove(endPosition, 0.3f).OnComplete(()=> { isClick = true; });
-            content2.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; });
+            content1.DOLocalMove(endPosition, 0.3f).OnComplete(()=> { canClick = true; });
+            content2.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { canClick = true; });
             isContent1 = false;
 
         }
         else
         {
-            isClick = false;
+            canClick = false;
             content1.localPosition = startPosition;
             content2.DOLocalMove(endPosition, 0.3f);
-            content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; });
+            content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { canClick = true; });
 
             isContent1 = true;
         }
@@ -126,7 +126,7 @@ public class ItemPanel : MonoBehaviour
 
     public void OnLast()
     {
-        if (!isClick)
+        if (!canClick)
             return;
         Singleton<SoundManager>.Instance.PlayEffect(SoundType.playButton);
 
@@ -146,21 +146,21 @@ public class ItemPanel : MonoBehaviour
 
         if (isContent1)
         {
-            isClick = false;
+            canClick = false;
             // Mirror of OnNext: the incoming page starts on the left, and the outgoing page leaves
             // to the right.
             content2.localPosition = endPosition;
-            content1.DOLocalMove(startPosition, 0.3f).OnComplete(() => { isClick = true; });
-            content2.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; });
+            content1.DOLocalMove(startPosition, 0.3f).OnComplete(() => { canClick = true; });
+            content2.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { canClick = true; });
             isContent1 = false;
 
         }
         else
         {
-            isClick = false;
+            canClick = false;
             content1.localPosition = endPosition;
             content2.DOLocalMove(startPosition, 0.3f);
-            content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { isClick = true; });
+            content1.DOLocalMove(new Vector3(0, 100, 0), 0.3f).OnComplete(() => { canClick = true; });
             
             isContent1 = true;
         }

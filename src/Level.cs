@@ -109,12 +109,12 @@ public class Level : MonoBehaviour
             {
                 // The badge's place is saved before it jumps to the centre, so the tween can
                 // return it there.
-                Vector3 vector = Qiao.transform.localPosition;
+                Vector3 badgePosition = Qiao.transform.localPosition;
                 Qiao.transform.localPosition = Vector3.zero;
                 Qiao.SetActive(true);
                 Qiao.transform.localScale = Vector3.one;
                 Qiao.transform.DOScale(new Vector3(0.5f,0.5f,1), 0.2f).SetDelay(0.3f);
-                Qiao.transform.DOLocalMove(vector, 0.2f).SetDelay(0.5f);
+                Qiao.transform.DOLocalMove(badgePosition, 0.2f).SetDelay(0.5f);
 
                 PlayerPrefs.SetInt("XLY" + level + "Complete", 1);
 

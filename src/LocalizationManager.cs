@@ -24,8 +24,8 @@ public class LocalizationManager : Singleton<LocalizationManager>
         // indices CN 0, CT 1, EN 2, JP 3 and KR 4, and any other code assigns nothing.
         if(PlayerPrefs.HasKey("Language"))
         {
-            string l = PlayerPrefs.GetString("Language");
-            switch (l)
+            string languageCode = PlayerPrefs.GetString("Language");
+            switch (languageCode)
             {
                 case "CN":
                     language = languageData.textAssets[0];
@@ -84,10 +84,10 @@ public class LocalizationManager : Singleton<LocalizationManager>
                 // Only the text before the first '=' and the text between the first and second '='
                 // are kept. "Title=Start" gives key Title with value Start, and "A=b=c" stores b.
                 // Lines without '=' are skipped, and a repeated key makes Add throw.
-                string[] star = line.Split('=');
-                if (star.Length > 1)
+                string[] parts = line.Split('=');
+                if (parts.Length > 1)
                 {
-                    dic.Add(star[0], star[1]);
+                    dic.Add(parts[0], parts[1]);
                 }
             }
         }

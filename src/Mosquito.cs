@@ -8,7 +8,7 @@ public class Mosquito : BaseProp
     /// <summary>
     /// 临时数据
     /// </summary>
-    private Vector3 tempPos;
+    private Vector3 targetPos;
 
     public Button rightBtn, leftBtn;
     private Tweener tweener;
@@ -24,15 +24,15 @@ public class Mosquito : BaseProp
     {
         if (isRight)
         {
-            tempPos = GetObj("MosquitoEnd").transform.position;
+            targetPos = GetObj("MosquitoEnd").transform.position;
             transform.rotation = Quaternion.Euler(0, 0, 0);
         }
         else
         {
-            tempPos = GetObj("MosquitoStart").transform.position;
+            targetPos = GetObj("MosquitoStart").transform.position;
             transform.rotation = Quaternion.Euler(0, 180, 0);
         }
-        tweener = transform.DOMoveX(tempPos.x, 5).SetEase(Ease.Linear)
+        tweener = transform.DOMoveX(targetPos.x, 5).SetEase(Ease.Linear)
             .OnComplete(() => {
             isRight = !isRight;
             PlayMove();

@@ -28,12 +28,12 @@ public class NetTree : BaseProp {
             });
         } else {
             UIGameManager.Instance.isGameStart = false;
-            StartCoroutine(it());
+            StartCoroutine(DropNetAndFail());
         }
     }
 
 
-    IEnumerator it() {
+    IEnumerator DropNetAndFail() {
         yield return new WaitForSeconds(1);
         GetObj("Net").transform.DOMoveY(GetObj("NetFailEnd").transform.position.y, 2f).OnComplete(() => {
             CloseObj("PlayerJie");

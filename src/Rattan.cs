@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class Rattan : BaseProp
 {
-    private int num;
+    private int clickCount;
     public Sprite failSp;
     public Sprite successSp;
 
@@ -33,17 +33,17 @@ public class Rattan : BaseProp
         });
         GetObj("StickStart").transform.DOScale(0.7f, 3);
     }
-    bool isClick =true;
+    bool canClick =true;
     public void Action2()
     {
         if(!UIGameManager.Instance.isGameStart)
         {
             return;
         }
-        if(isClick)
+        if(canClick)
         {
-            num++;
-            if (num==3)
+            clickCount++;
+            if (clickCount==3)
             {
                 UIGameManager.Instance.isGameStart = false;
                 UIGameManager.Instance.CloseImage(GetObj("CirrusRight").GetComponent<CanvasGroup>());
@@ -60,10 +60,10 @@ public class Rattan : BaseProp
             }
             else
             {
-                isClick = false;
+                canClick = false;
                 GetObj("CirrusRight").transform.DOShakePosition(1,new Vector3(20,0)).OnComplete(() =>
                 {
-                    isClick = true;
+                    canClick = true;
                 });
             }
 
@@ -119,11 +119,11 @@ public class Rattan : BaseProp
         {
             return;
         }
-        if (isClick)
+        if (canClick)
         {
-            isClick = false;
-            num++;
-            switch (num)
+            canClick = false;
+            clickCount++;
+            switch (clickCount)
             {
                 case 1:
                     RattanShake(ShowRubblish);
@@ -155,7 +155,7 @@ public class Rattan : BaseProp
 
     private void ShowRubblish()
     {
-        isClick = true;
+        canClick = true;
         OpenObj("Rubblish");
         GetObj("Rubblish").transform.DOMove(GetObj("RubblishEnd").transform.position, 0.5f).OnComplete(() =>
         {
@@ -170,7 +170,7 @@ public class Rattan : BaseProp
         {
 
         });
-        isClick = true;
+        canClick = true;
     }
 
     private void ShowChan()
@@ -180,7 +180,7 @@ public class Rattan : BaseProp
         {
             OpenObj("SnakeWei");
         });
-        isClick = true;
+        canClick = true;
     }
 
     private void ShowSnake()

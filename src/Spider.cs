@@ -47,11 +47,11 @@ public class Spider : BaseProp
         }
     }
 
-    void SpiderMove(GameObject obj)
+    void SpiderMove(GameObject spider)
     {
         timer += 0.2f;
 
-        if (obj.activeSelf)
-            obj.transform.DOMove(GetObj("SpiderEnd").transform.position, 2).SetDelay(timer);
+        if (spider.activeSelf)
+            spider.transform.DOMove(GetObj("SpiderEnd").transform.position, 2).SetDelay(timer);
     }
 }

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Stairs : BaseProp{
 
-    int num;
+    int placedCount;
     public GameObject[] gameObjects;
 
     /// <summary>
@@ -32,9 +32,9 @@ public class Stairs : BaseProp{
         if (UIGameManager.Instance.currentItemGrid.GetItem().id == 20114) {
             if (SoundManager.Instance != null) SoundManager.Instance.PlayEffect(SoundType.WaPian);
             UIGameManager.Instance.currentItemGrid.TakeAway();
-            gameObjects[num].SetActive(true);
-            num++;
-            if (num == 3) {
+            gameObjects[placedCount].SetActive(true);
+            placedCount++;
+            if (placedCount == 3) {
                 StartCoroutine(Delety());
                 UIGameManager.Instance.CloseImageRaycast(gameObject);
             }

@@ -38,9 +38,9 @@ public class StartPanel : MonoBehaviour
     public void ChangeTitle()
     {
         //获取语言
-        string result = PlayerPrefs.GetString("Language");
+        string languageCode = PlayerPrefs.GetString("Language");
         //切换语言
-        switch (result)
+        switch (languageCode)
         {
             // Array order differs from case order: CN uses 0, EN 1, JP 2, CT 3 and KR 4. Any other
             // value keeps the current sprite.

@@ -237,20 +237,20 @@ public class Stone : BaseProp
         }
     }
 
-    bool isClick = true;
+    bool canClick = true;
 
     public void ActionS21(string name)
     {
-        if (isClick)
+        if (canClick)
         {
 
-            isClick = false;
+            canClick = false;
 
             if (Mathf.Abs(Vector3.Distance(GetObj(name).transform.position, GetObj("Stone2StartPos").transform.position)) <= 0.02f)
             {
                 GetObj(name).transform.DOMoveX(GetObj("Stone2EndPos").transform.position.x, 1).OnComplete(() =>
                 {
-                    isClick = true;
+                    canClick = true;
 
                     CloseObj("PaoRight");
 
@@ -261,7 +261,7 @@ public class Stone : BaseProp
             {
                 GetObj(name).transform.DOMoveX(GetObj("Stone2StartPos").transform.position.x, 1).OnComplete(() =>
                 {
-                    isClick = true;
+                    canClick = true;
 
                     CloseObj("PaoLeft");
 
@@ -297,9 +297,9 @@ public class Stone : BaseProp
 
                 OpenObj("Stone4");
 
-                var t1=GetObj("Stone4").transform.DOShakePosition(3,new Vector3(5,0,0));
+                var stoneShake=GetObj("Stone4").transform.DOShakePosition(3,new Vector3(5,0,0));
 
-                var t2= GetObj("MuscleMenPa2").transform.DOShakePosition(3, new Vector3(5, 0, 0));
+                var muscleMenShake= GetObj("MuscleMenPa2").transform.DOShakePosition(3, new Vector3(5, 0, 0));
 
                 OpenObj("BlueYu");
 
@@ -309,9 +309,9 @@ public class Stone : BaseProp
                 GetObj("BlueYu").transform.DOMove(GetObj("BlueYuEnd").transform.position,0.5f).SetDelay(0.5f).OnComplete(()=> {
 
 
-                    t1.Pause();
+                    stoneShake.Pause();
 
-                    t2.Pause();
+                    muscleMenShake.Pause();
 
                     StartCoroutine(DeletyS17());
                 });

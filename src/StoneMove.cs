@@ -10,7 +10,7 @@ public class StoneMove : BaseProp
     public Button rightBtn;
     public Sprite[] sprites;
 
-    int num = 0;
+    int moveCount = 0;
     protected override void Start()
     {
         base.Start();
@@ -26,7 +26,7 @@ public class StoneMove : BaseProp
 
         UIGameManager.Instance.isGameStart = false;
 
-        num++;
+        moveCount++;
 
         StartCoroutine(Delety());
 
@@ -36,7 +36,7 @@ public class StoneMove : BaseProp
     {
         yield return new WaitForSeconds(0.5f);
 
-        if (num == 1)
+        if (moveCount == 1)
         {
 
             GetObj("Stone1").transform.DOMove(GetObj("StoneDown1").transform.position, 2).OnComplete(() =>
@@ -47,7 +47,7 @@ public class StoneMove : BaseProp
 
         }
 
-        if (num == 2)
+        if (moveCount == 2)
         {
 
             GetObj("Stone2").transform.DOMove(GetObj("StoneDown2").transform.position, 2).OnComplete(() =>
@@ -57,7 +57,7 @@ public class StoneMove : BaseProp
             });
         }
 
-        if (num == 3)
+        if (moveCount == 3)
         {
 
             GetObj("Stone3").transform.DOMove(GetObj("StoneDown3").transform.position, 2).OnComplete(() =>

@@ -82,15 +82,15 @@ public class Stunner : BaseProp
     }
 
 
-    void SpiderMove(GameObject obj)
+    void SpiderMove(GameObject spider)
     {
 
         timer += 0.5f;
-        if (obj.activeSelf)
+        if (spider.activeSelf)
         {
             // Example: with Spider1 and SpiderDown2 visible, the first waits 0.5 s and the second
             // 1.0 s before its 2-second move.
-            obj.transform.DOMove(GetObj("SpiderEnd").transform.position, 2).SetDelay(timer);
+            spider.transform.DOMove(GetObj("SpiderEnd").transform.position, 2).SetDelay(timer);
         }
         
     }

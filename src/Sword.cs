@@ -41,7 +41,7 @@ public class Sword : BaseProp
     /// Counts strikes on Stone1. Each strike keeps its own count, and only the third triggers the
     /// break, so any later strike just replays the shake.
     /// </summary>
-    int num;
+    int strikeCount;
     public void ActionS21()
     {
         if (!Singleton<UIGameManager>.Instance.isGameStart)
@@ -50,7 +50,7 @@ public class Sword : BaseProp
         }
         if (GetObj("Stone1").activeSelf)
         {
-            int count = ++num;
+            int count = ++strikeCount;
             Singleton<UIGameManager>.Instance.HidePlayer();
             OpenObj("PlayerBa");
             GetObj("PlayerBa").transform.DOShakePosition(2, new Vector3(0, 5)).OnComplete(() =>

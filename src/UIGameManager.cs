@@ -526,12 +526,12 @@ public class UIGameManager : Singleton1<UIGameManager>
         currentBg.transform.DOLocalMove(imagePosition[currentPosition], 0.2f).OnComplete(OpenLefrOrRightBtn).SetEase(Ease.Linear);
     }
 
-    public void ChangeBgPosition(int num)
+    public void ChangeBgPosition(int position)
     {
-        if (currentPosition == num)
+        if (currentPosition == position)
             return;
-        num = Mathf.Clamp(num, 0, 1);
-        currentPosition = num;
+        position = Mathf.Clamp(position, 0, 1);
+        currentPosition = position;
 
         currentBg.transform.DOLocalMove(imagePosition[currentPosition], 0.2f).OnComplete(OpenLefrOrRightBtn).SetEase(Ease.Linear);
     }

@@ -24,17 +24,17 @@ public class Wind : BaseProp
     float timer;
     IEnumerator ShowWind()
     {
-        bool state = false;
+        bool isWindy = false;
         while (true)
         {
             yield return new WaitForSeconds(10);
 
-            // A tick that comes while the game is not running is skipped entirely, so state does
+            // A tick that comes while the game is not running is skipped entirely, so isWindy does
             // not advance.
             if (Singleton<UIGameManager>.Instance.isGameStart)
             {
-                state = !state;
-                if (state)
+                isWindy = !isWindy;
+                if (isWindy)
                 {
                     if (Singleton<SoundManager>.Instance != null)
                     {
@@ -51,20 +51,20 @@ public class Wind : BaseProp
                     }
                 }
 
-                GetObj("Tree").SetActive(!state);
-                GetObj("TreeChui").SetActive(state);
-                GetObj("SmokeNo").SetActive(!state);
-                GetObj("SmokeHave").SetActive(state);
-                GetObj("BoskNo").SetActive(!state);
-                GetObj("BoskChui").SetActive(state);
-                GetObj("Wind1").SetActive(state);
-                GetObj("Wind2").SetActive(state);
+                GetObj("Tree").SetActive(!isWindy);
+                GetObj("TreeChui").SetActive(isWindy);
+                GetObj("SmokeNo").SetActive(!isWindy);
+                GetObj("SmokeHave").SetActive(isWindy);
+                GetObj("BoskNo").SetActive(!isWindy);
+                GetObj("BoskChui").SetActive(isWindy);
+                GetObj("Wind1").SetActive(isWindy);
+                GetObj("Wind2").SetActive(isWindy);
                 if (GetObj("Jingji").activeSelf)
                 {
                     if (GetObj("Fire").activeSelf || GetObj("Fire2").activeSelf)
                     {
-                        GetObj("Fire").SetActive(state);
-                        GetObj("Fire2").SetActive(!state);
+                        GetObj("Fire").SetActive(isWindy);
+                        GetObj("Fire2").SetActive(!isWindy);
                         timer = 0;
                     }
                 }

@@ -1,24 +1,24 @@
 /*
  * Each tap toggles obj1 and, if it is assigned, obj2 together. The first tap shows them, since
- * isState starts false.
+ * isShown starts false.
  */
 using UnityEngine;
 
 public class Window : BaseProp
 {
-    bool isState;
+    bool isShown;
     public GameObject obj1;
     public GameObject obj2;
     public void Action()
     {
-        isState = !isState;
+        isShown = !isShown;
         if (obj2 != null)
         {
 
-            obj2.SetActive(isState);
+            obj2.SetActive(isShown);
         }
        
-        obj1.SetActive(isState);
+        obj1.SetActive(isShown);
         
     }
 }
